@@ -9,23 +9,18 @@ using System.Windows.Input;
 using NoticeApp.Main;
 using System.Runtime.InteropServices;
 using System.Configuration;
-using NoticeApp.Control;
 using NoticeStructure.Helper;
 using System.Xml;
 using System.IO;
 using Microsoft.Win32;
 using System.Diagnostics;
 using System.Windows.Threading;
-using NoticeApp.Exts.Notice;
 using NoticeStructure.Log;
 using NoticeStructure.DataConvert;
-using NoticeStructure.WpfExts;
-using NoticeApp.Options;
 using NoticeModel.NoticeModel;
 using NoticeModel.BizEntity;
 using NoticeModel.ResponseEntiy;
 using NoticeModel.RequestEntity;
-using NoticeApp.Work;
 
 namespace NoticeApp.Index
 {
@@ -232,8 +227,8 @@ namespace NoticeApp.Index
                     {
                         // Signs in with the typed name but the stored password, not the typed one.
                         string shopId = BeginLogin(username, localUserPass, chkIsRember.IsChecked.Value, chkIsAuto.IsChecked.Value);
-                        // BeginLogin returns "0" when it throws, and that value is not blank, so
-                        // it passes this check.
+                        // BeginLogin returns an empty string when it throws, so a failed request
+                        // is refused here too.
                         if (string.IsNullOrWhiteSpace(shopId))
                         {
                             MessageBox.Show("账号或密码不不正确!");
@@ -322,8 +317,8 @@ namespace NoticeApp.Index
                 string serviceUrl = System.Configuration.ConfigurationManager.AppSettings["LoginServiceAPI"];
                 string result = HttpHelper.HttpPost(serviceUrl, reqParam);
                 Loger.Print("【api请求行为】请求api:" + serviceUrl + ",响应结果：" + result);
-                // A blank or unparsable response throws inside this try, so the caller gets "0"
-                // and not an empty string.
+                // A blank or unparsable response throws inside this try, so the caller gets an
+                // empty string, read as a failed login.
                 var apiResult = JsonHelper.JsonToEntity<ResponseUserEntity>(result);
                 // An id of "0" from the API becomes an empty string, which callers read as a
                 // failed login.
@@ -336,7 +331,7 @@ namespace NoticeApp.Index
             catch (Exception er)
             {
                 Loger.Print("【异常行为】BeginLogin,异常信息：" + er);
-                return "0";
+                return string.Empty;
             }
         }
         /// <summary>
@@ -413,7 +408,7 @@ namespace NoticeApp.Index
             //如果两个状态都是空，清空本地保存的状态
             if (checkState == false && autoState == false)
             {
-                SystemHelper.ClearLocalStorage();
+                LoginView.ClearLocalStorage();
             }
             else
             {
@@ -440,7 +435,7 @@ namespace NoticeApp.Index
             try
             {
                 //文件加密存储方式
-                SystemHelper.ClearLocalStorage();
+                LoginView.ClearLocalStorage();
                 StringBuilder sb = new StringBuilder();
                 // Writes one record: UserCode, UserPwd, IsRemenberPwd, IsAuto, UserTypeId,
                 // UserName, ending in ";". GetClientPrivateUser reads fields back by these
@@ -733,7 +728,7 @@ namespace NoticeApp.Index
         private void miRun_Click(object sender, RoutedEventArgs e)
         {                
             //清空localStorage中的密码
-            SystemHelper.ClearLocalStorage();
+            LoginView.ClearLocalStorage();
             notifyIcon.Dispose();
             this.Close();
         }
