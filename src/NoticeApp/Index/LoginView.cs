@@ -735,6 +735,12 @@ namespace NoticeApp.Index
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
+            //托盘图标，双击还原窗口
+            notifyIcon = new System.Windows.Forms.NotifyIcon();
+            notifyIcon.Icon = System.Drawing.SystemIcons.Application;
+            notifyIcon.Text = "NoticeApp";
+            notifyIcon.Visible = true;
+            notifyIcon.DoubleClick += InitNotifyShow;
         }
 
         private void chkIsAuto_Checked(object sender, RoutedEventArgs e)
