@@ -18,7 +18,7 @@ namespace NoticeStructure.Helper
                 {
                     client.Encoding = Encoding.UTF8;
                     client.Headers[HttpRequestHeader.ContentType] = "application/json; charset=utf-8";
-                    return client.UploadString(url, "POST", body ?? "");
+                    return client.UploadString(url, "POST", body);
                 }
             }
             catch (Exception ex)
