@@ -16,10 +16,11 @@ namespace NoticeStructure.Log
             {
                 lock (locker)
                 {
+                    DateTime now = DateTime.Now;
                     string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
                     Directory.CreateDirectory(dir);
-                    File.AppendAllText(Path.Combine(dir, DateTime.Now.ToString("yyyyMMdd") + ".log"),
-                        DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + message + Environment.NewLine);
+                    File.AppendAllText(Path.Combine(dir, now.ToString("yyyyMMdd") + ".log"),
+                        now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + message + Environment.NewLine);
                 }
             }
             catch
