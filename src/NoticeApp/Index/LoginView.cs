@@ -225,8 +225,9 @@ namespace NoticeApp.Index
                     // typed-credentials path.
                     if (!string.IsNullOrWhiteSpace(localUserName))
                     {
-                        // Signs in with the typed name but the stored password, not the typed one.
-                        string shopId = BeginLogin(username, localUserPass, chkIsRember.IsChecked.Value, chkIsAuto.IsChecked.Value);
+                        // Signs in with the typed name and password; DefaultInit has put the stored
+                        // password in the box, so it is sent unless the user typed another.
+                        string shopId = BeginLogin(username, userpass, chkIsRember.IsChecked.Value, chkIsAuto.IsChecked.Value);
                         // BeginLogin returns an empty string when it throws, so a failed request
                         // is refused here too.
                         if (string.IsNullOrWhiteSpace(shopId))
@@ -237,8 +238,7 @@ namespace NoticeApp.Index
                         }
                         else
                         {
-                            // Persists the typed password, so after a successful login the file
-                            // holds whatever is in the box.
+                            // Persists the typed password, the one that has just signed in.
                             LoginView.ClientChooseStatus(username, userpass, chkIsRember.IsChecked.Value, shopId, chkIsAuto.IsChecked.Value, this.ConvertTypeNameToValue(drpType.Text));
                             mainView = new MainViewBrowser(new UserEntity() { ShopId = shopId });
                             mainView.Show();
