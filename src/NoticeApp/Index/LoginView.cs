@@ -219,7 +219,6 @@ namespace NoticeApp.Index
                 {
                     //采用本地保存的账户名密码验证
                     string localUserName = LoginView.GetClientPrivateUser.UserCode;
-                    string localUserPass = LoginView.GetClientPrivateUser.UserPwd;
                     // The saved-password path runs only when the stored UserCode, the shop id from
                     // the last login, is present; otherwise it falls through to the
                     // typed-credentials path.
