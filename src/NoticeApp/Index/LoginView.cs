@@ -196,7 +196,7 @@ namespace NoticeApp.Index
                 //通过SecurePassword获取密码  
                 System.Security.SecureString securestring = this.txtLoginPassWord.SecurePassword;
                 //通过Marshal.SecureStringToBSTR非托管返回密码  
-                IntPtr ptr = Marshal.SecureStringToBSTR(this.txtLoginPassWord.SecurePassword);
+                IntPtr ptr = Marshal.SecureStringToBSTR(securestring);
                 //通过Marshal.PtrToStringBSTR托管返回密码  
                 string userpass = Marshal.PtrToStringBSTR(ptr);
 
@@ -347,7 +347,7 @@ namespace NoticeApp.Index
                 //通过SecurePassword获取密码  
                 System.Security.SecureString securestring = this.txtLoginPassWord.SecurePassword;
                 //通过Marshal.SecureStringToBSTR非托管返回密码  
-                IntPtr ptr = Marshal.SecureStringToBSTR(this.txtLoginPassWord.SecurePassword);
+                IntPtr ptr = Marshal.SecureStringToBSTR(securestring);
                 //通过Marshal.PtrToStringBSTR托管返回密码  
                 string userpass = Marshal.PtrToStringBSTR(ptr);
 
