@@ -553,8 +553,6 @@ namespace NoticeApp.Index
         {
             get
             {
-                var dir = AppDomain.CurrentDomain.BaseDirectory;
-                FileVersionInfo.GetVersionInfo(CurrentAppSetupRootDir + "\\NoticeApp.exe");
                 string version = FileVersionInfo.GetVersionInfo(CurrentAppSetupRootDir + "\\NoticeApp.exe").FileVersion;
                 return version;
             }
@@ -676,7 +674,7 @@ namespace NoticeApp.Index
                     // Verb only takes effect through the shell; with UseShellExecute false, the
                     // updater runs without an elevation prompt.
                     p.StartInfo.Verb = "runas";
-                    bool result = p.Start();
+                    p.Start();
                     
 
                 }
