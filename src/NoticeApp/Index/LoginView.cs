@@ -534,11 +534,8 @@ namespace NoticeApp.Index
 
         private void InitNotifyShow(object sender, EventArgs e)
         {
-            if (this != null)
-            {
-                if (this.WindowState == WindowState.Minimized)
-                    this.WindowState = WindowState.Normal;
-            }
+            if (this.WindowState == WindowState.Minimized)
+                this.WindowState = WindowState.Normal;
         }
 
         private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
