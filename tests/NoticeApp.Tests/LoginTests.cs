@@ -15,9 +15,9 @@ using Xunit;
 namespace NoticeApp.Tests
 {
     /// <summary>
-    /// The parts that LoginView's jobs rest on, called as LoginView calls them.
+    /// The saved account and the login request, called as LoginView calls them.
     /// </summary>
-    public class LoginJobsTests
+    public class LoginTests
     {
         [Fact]
         public void SavedAccount_IsEncryptedOnDisk_ReadsBackIntoUserData_AndClearsToEmptyFile()
