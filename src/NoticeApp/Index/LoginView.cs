@@ -356,7 +356,6 @@ namespace NoticeApp.Index
                 if (clientUserData != null)
                 {
                     string isAutoLogin = clientUserData.IsAuto;
-                    string isRemenberPwd = clientUserData.IsRemenberPwd;
                     //自动登录
                     if (!string.IsNullOrWhiteSpace(isAutoLogin) && isAutoLogin == "True")
                     {
